@@ -11,6 +11,11 @@ internal sealed class _SmallBasicProgram
     private static Primitive y;
     private static Primitive prevy;
 
+    private static void Main()
+    {
+        _Main();
+    }
+
     internal static void _Main()
     {
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.BeginProgram();
