@@ -61,8 +61,10 @@ namespace Microsoft.SmallBasic.Library
 
         public static void DrawLine(Primitive x1, Primitive y1, Primitive x2, Primitive y2)
         {
-            var pen = new System.Drawing.Pen(penColor, penWidth);
-            Draw(graphics => graphics.DrawLine(pen, (float)x1, (float)y1, (float)x2, (float)y2));
+            using (var pen = new System.Drawing.Pen(penColor, penWidth))
+            {
+                Draw(graphics => graphics.DrawLine(pen, (float)x1, (float)y1, (float)x2, (float)y2));
+            }
         }
 
         public static void Clear()
