@@ -19,7 +19,7 @@ internal sealed class _SmallBasicProgram
     internal static void _Main()
     {
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.BeginProgram();
-        Microsoft.SmallBasic.Library.GraphicsWindow.MouseDown += paint1;
+        Microsoft.SmallBasic.Library.GraphicsWindow.MouseDown += onmousedown;
         Microsoft.SmallBasic.Library.GraphicsWindow.MouseMove += onmousemove;
         p = Primitive.SetArrayValue(2, p, 1);
         p = Primitive.SetArrayValue(3, p, 2);
@@ -140,7 +140,7 @@ internal sealed class _SmallBasicProgram
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.EndProgram();
     }
 
-    internal static void paint1()
+    internal static void onmousedown()
     {
         x = Microsoft.SmallBasic.Library.GraphicsWindow.MouseX;
         y = Microsoft.SmallBasic.Library.GraphicsWindow.MouseY;
