@@ -4,8 +4,8 @@ internal sealed class _SmallBasicProgram
 {
     private static Primitive x;
     private static Primitive prevx;
-    private static Primitive p;
-    private static Primitive d;
+    private static Primitive breite;
+    private static Primitive farbe;
     private static Primitive auswahl;
     private static Primitive weiter;
     private static Primitive y;
@@ -21,9 +21,9 @@ internal sealed class _SmallBasicProgram
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.BeginProgram();
         Microsoft.SmallBasic.Library.GraphicsWindow.MouseDown += onmousedown;
         Microsoft.SmallBasic.Library.GraphicsWindow.MouseMove += onmousemove;
-        p = Primitive.SetArrayValue(2, p, 1);
-        p = Primitive.SetArrayValue(3, p, 2);
-        d = Primitive.SetArrayValue("black", d, 1);
+        breite = Primitive.SetArrayValue(2, breite, 1);
+        breite = Primitive.SetArrayValue(3, breite, 2);
+        farbe = Primitive.SetArrayValue("black", farbe, 1);
         Microsoft.SmallBasic.Library.GraphicsWindow.Top = 300;
         Microsoft.SmallBasic.Library.GraphicsWindow.Left = 1000;
         Microsoft.SmallBasic.Library.GraphicsWindow.Title = "Small Basic Paint";
@@ -63,31 +63,31 @@ internal sealed class _SmallBasicProgram
                         Microsoft.SmallBasic.Library.Program.Delay(50);
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("");
                         Microsoft.SmallBasic.Library.TextWindow.Write("Bitte gib eine Farbe: ");
-                        d = Primitive.SetArrayValue(Microsoft.SmallBasic.Library.TextWindow.Read(), d, 1);
-                        Microsoft.SmallBasic.Library.GraphicsWindow.PenColor = Primitive.GetArrayValue(d, 1);
+                        farbe = Primitive.SetArrayValue(Microsoft.SmallBasic.Library.TextWindow.Read(), farbe, 1);
+                        Microsoft.SmallBasic.Library.GraphicsWindow.PenColor = Primitive.GetArrayValue(farbe, 1);
                     }
                     else if (weiter == 2)
                     {
                         Microsoft.SmallBasic.Library.Program.Delay(50);
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("");
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("Zufalls Farbe wurde ausgesucht.");
-                        d = Primitive.SetArrayValue(Microsoft.SmallBasic.Library.GraphicsWindow.GetRandomColor(), d, 1);
+                        farbe = Primitive.SetArrayValue(Microsoft.SmallBasic.Library.GraphicsWindow.GetRandomColor(), farbe, 1);
                     }
                     else if (weiter == 3)
                     {
                         Microsoft.SmallBasic.Library.Program.Delay(50);
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("");
                         Microsoft.SmallBasic.Library.TextWindow.Write("Bitte gib eine größe zwischen 1 - 8 an: ");
-                        p = Primitive.SetArrayValue(Microsoft.SmallBasic.Library.TextWindow.ReadNumber(), p, 1);
-                        Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = Primitive.GetArrayValue(p, 1);
+                        breite = Primitive.SetArrayValue(Microsoft.SmallBasic.Library.TextWindow.ReadNumber(), breite, 1);
+                        Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = Primitive.GetArrayValue(breite, 1);
                     }
                     else if (weiter == 4)
                     {
                         Microsoft.SmallBasic.Library.Program.Delay(50);
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("");
                         Microsoft.SmallBasic.Library.TextWindow.Write("Bitte gib eine größe zwischen 1 - 6 an: ");
-                        p = Primitive.SetArrayValue(Microsoft.SmallBasic.Library.TextWindow.ReadNumber(), p, 2);
-                        Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = Primitive.GetArrayValue(p, 2);
+                        breite = Primitive.SetArrayValue(Microsoft.SmallBasic.Library.TextWindow.ReadNumber(), breite, 2);
+                        Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = Primitive.GetArrayValue(breite, 2);
                     }
                     else
                     {
@@ -150,18 +150,18 @@ internal sealed class _SmallBasicProgram
     {
         x = Microsoft.SmallBasic.Library.GraphicsWindow.MouseX;
         y = Microsoft.SmallBasic.Library.GraphicsWindow.MouseY;
-        Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = Primitive.GetArrayValue(p, 1);
-        Microsoft.SmallBasic.Library.GraphicsWindow.PenColor = Primitive.GetArrayValue(d, 1);
+        Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = Primitive.GetArrayValue(breite, 1);
+        Microsoft.SmallBasic.Library.GraphicsWindow.PenColor = Primitive.GetArrayValue(farbe, 1);
         if (Mouse.IsLeftButtonDown)
         {
             Microsoft.SmallBasic.Library.GraphicsWindow.DrawLine(prevx, prevy, x, y);
         }
         if (Mouse.IsRightButtonDown)
         {
-            Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = Primitive.GetArrayValue(p, 2);
+            Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = Primitive.GetArrayValue(breite, 2);
             Microsoft.SmallBasic.Library.GraphicsWindow.PenColor = "white";
             Microsoft.SmallBasic.Library.GraphicsWindow.DrawLine(prevx, prevy, x, y);
-            Microsoft.SmallBasic.Library.GraphicsWindow.PenColor = Primitive.GetArrayValue(d, 1);
+            Microsoft.SmallBasic.Library.GraphicsWindow.PenColor = Primitive.GetArrayValue(farbe, 1);
         }
         prevx = x;
         prevy = y;
